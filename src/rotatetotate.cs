@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class rotatetotate : MonoBehaviour {
+
+	private RectTransform rectComponent;
+	private Image imageComp;
+	private bool up;
+
+	
+	public float rotateSpeed = 200f;
+	// Use this for initialization
+	void  Start (){
+		rectComponent = GetComponent<RectTransform>();
+	
+		imageComp = rectComponent.GetComponent<Image>();
+	}
+	
+	// Update is called once per frame
+	void  Update (){
+		
+		var  abs  =  rotateSpeed * Time.deltaTime;
+		// Positive Z turns counterclockwise, opposite to SimpleLoading, at rotateSpeed degrees per
+		// second.
+		rectComponent.Rotate ( 0f, 0f,   abs );	
+	}
+}

@@ -200,6 +200,7 @@ public class HeroController : MonoBehaviour
         }
 
         KilledEnemies.text = KilledEnemyCount.ToString();
+        CashEarned.text = TotalCash.ToString();
 
         // The enemy arrays are refreshed here, once per frame. The attack button handlers read
         // whatever Update stored last, so a button pressed before the first Update finds enemies
@@ -232,10 +233,10 @@ public class HeroController : MonoBehaviour
                 }
             }
 
-            // Death needs the lifecount to be at least 50 and the lifeEnd flag on herohealth to be
+            // Death needs the lifecount to be used up and the lifeEnd flag on herohealth to be
             // set, plus this enemy currently playing attack. The enemy does not have to be in
             // range here, so any attacking enemy on the map can trigger it.
-            if (GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount >=  50 )
+            if (GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount <= 0)
             {
                 if (enemy.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("attack") && herohealth.lifeEnd == true)
                 {
@@ -280,7 +281,7 @@ public class HeroController : MonoBehaviour
                 }
             }
 
-            if (GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount >= 50)
+            if (GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount <= 0)
             {
                 if (benemy.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("attack") && herohealth.lifeEnd == true)
                 {
@@ -642,6 +643,11 @@ public class HeroController : MonoBehaviour
         if(hit.collider.tag=="chair")
         {
             isBomb = true;
+            if (!isBombmessage)
+            {
+                BombMessage.gameObject.SetActive(true);
+                StartCoroutine("textoffbomb");
+            }
         }
 
         // Landing only counts while the hero is flying. It restores the button layout that

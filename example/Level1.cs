@@ -15,9 +15,9 @@ public static class Level1
         return go;
     }
 
-    static GameObject Hidden(string name, GameObject parent = null)
+    static GameObject Hidden(string name, params Type[] components)
     {
-        GameObject go = Make(name, parent);
+        GameObject go = Make(name, null, components);
         go.SetActive(false);
         return go;
     }
@@ -74,7 +74,7 @@ public static class Level1
         Make("laser2", controller.EyeLasers, typeof(LineRenderer)).GetComponent<LineRenderer>().enabled = false;
         controller.KilledEnemies = Make("KilledEnemies", null, typeof(Text)).GetComponent<Text>();
         controller.CashEarned = Make("CashEarned", null, typeof(Text)).GetComponent<Text>();
-        controller.BombMessage = Make("BombMessage", null, typeof(Text)).GetComponent<Text>();
+        controller.BombMessage = Hidden("BombMessage", typeof(Text)).GetComponent<Text>();
         controller.btns = Make("buttons", null);
         for (int i = 0; i < 8; i++) Make("button" + i, controller.btns);
         controller.joysticks = Make("joysticks", null);

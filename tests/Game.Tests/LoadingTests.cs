@@ -1,8 +1,7 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class LoadingTests
 {
@@ -30,5 +29,57 @@ public class LoadingTests
         Assert.Equal(1f, colorful.GetComponent<Image>().fillAmount);
         UnityHost.Frame(0.1f);
         Assert.Equal(0f, colorful.GetComponent<Image>().fillAmount);
+    }
+
+    [Fact]
+    public void LevelButtonOpensTheLoadingSceneWhoseBarFollowsTheLevelLoad()
+    {
+        UnityHost.Reset();
+        new GameObject("levels", typeof(LevelSelection)).GetComponent<LevelSelection>().Btn_Level(3);
+        UnityHost.Frame();
+        Assert.Equal(1, Application.loadedLevel);
+
+        Image bar = new GameObject("bar", typeof(RectTransform), typeof(Image), typeof(loadingbar)).GetComponent<Image>();
+        List<float> fills = new List<float>();
+        for (int i = 0; i < 10 && Application.loadedLevelName == null; i++)
+        {
+            UnityHost.Frame();
+            fills.Add(bar.fillAmount);
+        }
+        Assert.Equal(new[] { 0f, 0.25f, 0.5f, 0.75f }, fills);
+        Assert.Equal("level3", Application.loadedLevelName);
+    }
+
+    // The story menu: a camera 10 units in front of story1, story2 and story3, 5 units apart.
+    static void StoryMenu()
+    {
+        UnityHost.Reset();
+        GameObject camera = new GameObject("camera", typeof(Camera));
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -10);
+        new GameObject("menu", typeof(lvlslct0));
+        for (int i = 0; i < 3; i++)
+            new GameObject("story" + (i + 1), typeof(Collider)).transform.position = new Vector3(5 * i, 0, 0);
+    }
+
+    [Theory]
+    [InlineData(0f, 2)]
+    [InlineData(5f, 18)]
+    [InlineData(10f, 19)]
+    public void StoryClickLoadsItsScene(float x, int scene)
+    {
+        StoryMenu();
+        UnityHost.Click(new Vector3(x, 0, 0));
+        UnityHost.Frame();
+        Assert.Equal(scene, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void ClickOnNothingLoadsNothing()
+    {
+        StoryMenu();
+        UnityHost.Click(new Vector3(2.5f, 0, 0));
+        UnityHost.Frame();
+        Assert.Equal(0, Application.loadedLevel);
     }
 }

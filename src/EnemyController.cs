@@ -20,7 +20,6 @@ public class EnemyController : MonoBehaviour {
     void Update () {
         if (enemylifecount <= 0) {
             HeroController.KilledEnemyCount++;
-            animator.SetBool("isRunning", false);
             animator.Play("death");
             gameObject.tag = "Untagged";
             agent.enabled = false;

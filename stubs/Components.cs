@@ -82,7 +82,6 @@ namespace UnityEngine
     {
         public ControllerColliderHit(Collider collider) { this.collider = collider; }
         public Collider collider { get; }
-        public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
     }
 

@@ -22,7 +22,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public Vector3 forward => rotation * Vector3.forward;
 

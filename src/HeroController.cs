@@ -85,8 +85,8 @@ public class HeroController : MonoBehaviour
     void Update()
     {
 
-        // Each block below checks the kill count every frame and starts LevelComplete again on
-        // every frame it still holds, so several copies of the coroutine can run at once.
+        // Each block below checks the kill count every frame and starts LevelComplete on every
+        // frame it holds; only the first copy runs on, as it sets islevelcomplete.
         // Thresholds by scene index: 3 needs 10 kills, 4 needs 15, 5 needs 20, 6 to 8 need 25, 9
         // to 11 need 30, 12 to 14 need 35, and 15 to 17 need 40. Any other scene index never
         // completes through this path.
@@ -693,13 +693,13 @@ public class HeroController : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides the controls almost at once, then shows the success dialog two seconds later and
-    /// freezes the game by setting timeScale to 0. WaitForSeconds runs on scaled time, so a copy of
-    /// this coroutine still waiting when timeScale hits 0 stays stuck until the scale goes back
-    /// above 0.
+    /// Runs once a level: hides the controls almost at once, then shows the success dialog two
+    /// seconds later and freezes the game by setting timeScale to 0.
     /// </summary>
     IEnumerator LevelComplete()
     {
+        if (islevelcomplete) yield break;
+        islevelcomplete = true;
         yield return new WaitForSeconds(0.01f);
         btns.SetActive(false);
         joysticks.SetActive(false);

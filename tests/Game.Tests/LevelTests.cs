@@ -123,6 +123,12 @@ public class LevelTests
         Run(2f);
         Assert.True(Dialogs.successpanel.activeSelf);
         Assert.Equal(0f, Time.timeScale);
+
+        // It completes once: no copy started by the frames after it reopens the dialog when time runs again.
+        Dialogs.successpanel.SetActive(false);
+        Time.timeScale = 1f;
+        Run(3f);
+        Assert.False(Dialogs.successpanel.activeSelf);
     }
 
     [Fact]

@@ -631,11 +631,11 @@ public class HeroController : MonoBehaviour
 
     void OnControllerColliderHit(ControllerColliderHit hit)
     {
-        // Each cash pickup adds 100. The sound is played on the object that is destroyed on the
-        // next line, so that AudioSource goes away with it.
+        // Each cash pickup adds 100. The sound is played at the pickup's place, so it outlives the
+        // pickup that is destroyed on the next line.
         if (hit.collider.tag == "Cash")
         {
-            hit.collider.gameObject.GetComponent<AudioSource>().PlayOneShot(cashcollection);
+            AudioSource.PlayClipAtPoint(cashcollection, hit.transform.position);
             Destroy(hit.collider.gameObject);
             TotalCash = TotalCash + 100;
         }

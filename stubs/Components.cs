@@ -47,6 +47,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public void PlayOneShot(AudioClip clip) { } // no sound device in this stand-in
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { } // likewise
     }
 
     public class Rigidbody : Component

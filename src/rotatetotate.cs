@@ -19,9 +19,8 @@ public class rotatetotate : MonoBehaviour {
 	// Update is called once per frame
 	void  Update (){
 		
-		var  abs  =  rotateSpeed * Time.deltaTime;
 		// Positive Z turns counterclockwise, opposite to SimpleLoading, at rotateSpeed degrees per
 		// second.
-		rectComponent.Rotate ( 0f, 0f,   abs );	
+		rectComponent.Rotate ( 0f, 0f, rotateSpeed * Time.deltaTime );	
 	}
 }

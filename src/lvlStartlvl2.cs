@@ -33,7 +33,6 @@ public class lvlStartlvl2 : MonoBehaviour {
         // MoveTowards never overshoots. With speed 10 and a 0.02 s frame, the cube moves at most
         // 0.2 units.
         float step = speed * Time.deltaTime;
-        step = speed * Time.deltaTime;
 
         if (cameramove)
         {

@@ -599,7 +599,7 @@ public class HeroController : MonoBehaviour
             hit.collider.gameObject.GetComponent<Animator>().Play("hit");
             hit.gameObject.GetComponent<AudioSource>().PlayOneShot(hitsound);
             hit.gameObject.GetComponent<EnemyController>().enemylifecount--;
-            GameObject blood = Instantiate(hit.gameObject.GetComponent<EnemyController>().bloodparticles, new Vector3(hit.transform.position.x, hit.transform.position.y+1,hit.transform.position.z), hit.transform.rotation) as GameObject;
+            GameObject blood = Instantiate(hit.gameObject.GetComponent<EnemyController>().bloodparticles, new Vector3(hit.transform.position.x, hit.transform.position.y+1,hit.transform.position.z), hit.transform.rotation);
             Destroy(blood, 1f);
         }
 
